@@ -56,6 +56,7 @@ namespace NorriTo.Web
             {
                 repShoppingCart.Visible = false;
                 plhTotal.Visible = false;
+                lblMsg.Visible = true;
                 lblMsg.Text = "购物车里没东西了，赶紧去购物吧！";
             }
         }

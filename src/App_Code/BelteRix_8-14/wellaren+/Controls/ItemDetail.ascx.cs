@@ -67,7 +67,7 @@ public partial class Controls_ItemDetail : System.Web.UI.UserControl
             items = new Item();
         }
 
-        ItemInfo item = items.GetItem(itemId);
+        item = items.GetItem(itemId);
 
         if (item != null)
         {

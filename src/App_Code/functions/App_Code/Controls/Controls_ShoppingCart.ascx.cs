@@ -116,12 +116,12 @@ public class Controls_ShoppingCart : System.Web.UI.UserControl
         {
 
             Response.Redirect("~/Account/Login.aspx?ReturnUrl="
-                + HttpUtility.HtmlEncode(Request.Url));
+                + HttpUtility.UrlEncode(Request.Url.ToString()));
         }
         if (string.IsNullOrEmpty(Profile.AccountInfo.Phone))
         {
             Response.Redirect("~/Account/Bind.aspx?ReturnUrl="
-                 + HttpUtility.HtmlEncode(Request.Url));
+                 + HttpUtility.UrlEncode(Request.Url.ToString()));
         }
 
         NorriTo.Model.ShopInfo shopInfo = shop.GetShop(shopId);

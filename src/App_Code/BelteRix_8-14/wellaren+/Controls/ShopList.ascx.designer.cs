@@ -1,0 +1,4 @@
+public partial class Controls_ShopList {
+    protected global::System.Web.UI.WebControls.Panel PanelItemIsNull;
+    protected global::System.Web.UI.WebControls.Repeater Rep_Shop_List;
+}

@@ -1,0 +1,5 @@
+namespace NorriTo {
+    public partial class Controls_RoomList {
+        protected global::System.Web.UI.WebControls.Repeater RepItemList;
+    }
+}
