@@ -90,6 +90,13 @@ public class ShopTests
         Assert.DoesNotContain("第1条", browser.Text);
         Assert.Contains("第 1 / 2 页", browser.Text);
 
+        await browser.Get("/SearchResult.aspx?keywords=" + Uri.EscapeDataString("西山小吃"));
+        Assert.Contains("西山小吃 4.5星", browser.Text);
+        await browser.Get("/");
+        await browser.Post(new(), "ctl00$Main$AreaChoose1$RepAreaList$ctl01$RepSchoolList$ctl00$ButtonSwitchSchool");
+        Assert.Contains("西山小吃 4.5星", browser.Text);
+
+        await browser.Get("/Shop.aspx?id=6");
         await browser.Post(new(), Comment + "NextButton");
         Assert.Contains("第1条", browser.Text);
         Assert.DoesNotContain("第6条", browser.Text);

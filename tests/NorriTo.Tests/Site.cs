@@ -37,7 +37,7 @@ public sealed class Site : IDisposable
                 string body = response.Content.ReadAsStringAsync().Result;
                 Dispose();
                 throw new InvalidOperationException("The home page failed: " + WebUtility.HtmlDecode(string.Join("\n",
-                    Regex.Matches(body, @"exceptionMessage"">([^<]*)|(\S+\(\d+,\d+\): error [^<]*)").Select(m => m.Value))));
+                    Regex.Matches(body, @"exceptionMessage"">([^<]*)|(\S+\(\d+,\d+\): error [^<]*)").Select(m => m.Groups[1].Value + m.Groups[2].Value))));
             }
             catch (AggregateException) when (DateTime.Now < deadline && !process.HasExited) { }
         }

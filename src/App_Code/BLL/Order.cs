@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.Common;
 using NorriTo.Model;
 
@@ -40,15 +41,20 @@ namespace NorriTo.BLL
         }
 
         /// <summary>
-        /// 用户的订单，新的在前
+        /// 用户的订单及其订单项，新的在前
         /// </summary>
         public IList<OrderInfo> GetOrdersByUser(string userId)
         {
             return SqliteHelper.Query("SELECT OrderId, UserId, ShopId, OrderDate, ReceiverName, AddressId, Address, Total, ShipTime, Status, Phone " +
-                "FROM Orders WHERE UserId = @p0 ORDER BY OrderId DESC", r => new OrderInfo(r.GetString(1), r.GetInt32(2), r.GetDateTime(3),
-                r.GetString(4), r.GetInt32(5), r.GetString(6), r.GetDecimal(7), r.GetInt32(8), r.GetInt32(9), r.GetString(10),
-                new List<LineItemInfo>(SqliteHelper.Query("SELECT Line, ItemId, Name, Quantity, UnitPrice FROM LineItem WHERE OrderId = @p0 ORDER BY Line",
-                    l => new LineItemInfo(l.GetInt32(0), l.GetInt32(1), l.GetString(2), l.GetInt32(3), l.GetDecimal(4)), r.GetInt32(0)))), userId);
+                "FROM Orders WHERE UserId = @p0 ORDER BY OrderId DESC", Read, userId);
+        }
+
+        private static OrderInfo Read(IDataRecord r)
+        {
+            List<LineItemInfo> items = new List<LineItemInfo>(SqliteHelper.Query("SELECT Line, ItemId, Name, Quantity, UnitPrice FROM LineItem WHERE OrderId = @p0 ORDER BY Line",
+                l => new LineItemInfo(l.GetInt32(0), l.GetInt32(1), l.GetString(2), l.GetInt32(3), l.GetDecimal(4)), r.GetInt32(0)));
+            return new OrderInfo(r.GetString(1), r.GetInt32(2), r.GetDateTime(3), r.GetString(4), r.GetInt32(5), r.GetString(6),
+                r.GetDecimal(7), r.GetInt32(8), r.GetInt32(9), r.GetString(10), items);
         }
     }
 }
