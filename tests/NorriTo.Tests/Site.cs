@@ -90,8 +90,6 @@ public class Browser
         return Post(changes);
     }
 
-    public async Task<HttpStatusCode> Status(string path) => (await client.GetAsync(path)).StatusCode;
-
     string Read(HttpResponseMessage response)
     {
         Url = response.RequestMessage.RequestUri.ToString();
