@@ -71,6 +71,13 @@ public class AccountTests
         string image = Regex.Match(browser.Html, @"src=""[./]*(Upload/UserImg/\w+\.png)""").Groups[1].Value;
         Assert.Equal(avatar, await new HttpClient().GetByteArrayAsync(Site.Address + "/" + image));
 
+        var refused = await Assert.ThrowsAnyAsync<Exception>(() => browser.Post(new() { ["ctl00$Main$ButtonSave"] = "保存" }, file: (Form + "FileUploadUserIcon", "笔记"u8.ToArray(), "notes.txt")));
+        Assert.Contains("只能上传图片", refused.Message);
+        await browser.Get("/Account/Default.aspx");
+        await browser.Click("ctl00$Main$ButtonSave");
+        Assert.Contains("value=\"西山大学\"", browser.Html);
+        Assert.Contains(image, browser.Html);
+
         await browser.Get("/Item.aspx?id=9");
         Assert.Contains("王五 5星", browser.Text);
         Assert.Contains(image, browser.Html);

@@ -24,7 +24,8 @@ namespace NorriTo.BLL
         /// </summary>
         public AddressInfo GetAddress(int id)
         {
-            return SqliteHelper.First("SELECT SchoolId, Name FROM School WHERE SchoolId = @p0", Read, id);
+            return SqliteHelper.First("SELECT SchoolId, Name, AreaId FROM School WHERE SchoolId = @p0",
+                record => new AddressInfo { AddressId = record.GetInt32(0), Name = record.GetString(1), AreaId = record.GetInt32(2) }, id);
         }
 
         private static AddressInfo Read(IDataRecord record)

@@ -7,5 +7,9 @@ namespace NorriTo.Model
     {
         public int AddressId { get; set; }
         public string Name { get; set; }
+        /// <summary>
+        /// 学校所在的区域
+        /// </summary>
+        public int AreaId { get; set; }
     }
 }

@@ -29,13 +29,19 @@ namespace NorriTo.Web
         }
 
         /// <summary>
-        /// 把上传的文件存到 uploadPath（虚拟路径）下，imageUrl 为其地址，失败时 message 为原因
+        /// 把上传的图片存到 uploadPath（虚拟路径）下，imageUrl 为其地址，失败或不是图片时 message 为原因
         /// </summary>
         public static bool UploadFile(ref FileUpload fileUpload, string uploadPath, ref string imageUrl, ref string message)
         {
+            string extension = Path.GetExtension(fileUpload.FileName).ToLowerInvariant();
+            if (Array.IndexOf(new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }, extension) < 0)
+            {
+                message = "只能上传图片（jpg、png、gif、bmp）";
+                return false;
+            }
             try
             {
-                string url = VirtualPathUtility.AppendTrailingSlash(uploadPath) + Guid.NewGuid().ToString("N") + Path.GetExtension(fileUpload.FileName);
+                string url = VirtualPathUtility.AppendTrailingSlash(uploadPath) + Guid.NewGuid().ToString("N") + extension;
                 string path = HttpContext.Current.Server.MapPath(url);
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
                 fileUpload.SaveAs(path);

@@ -181,11 +181,16 @@ namespace NorriTo.Web
             this.DropList_Area.DataTextField = "Name";
             this.DropList_Area.DataValueField = "AddressId";
             this.DropList_Area.DataBind();
+            NorriTo.Model.AddressInfo userSchool = address.GetAddress(schoolId);
+            if (userSchool != null)
+                this.DropList_Area.SelectedValue = userSchool.AreaId.ToString();
             int Areaid = int.Parse(this.DropList_Area.SelectedValue);
             this.DropList_School.DataSource = address.GetSchools(Areaid);
             this.DropList_School.DataTextField = "Name";
             this.DropList_School.DataValueField = "AddressId";
             this.DropList_School.DataBind();
+            if (userSchool != null)
+                this.DropList_School.SelectedValue = schoolId.ToString();
         }
         int schoolId;
 
