@@ -61,6 +61,37 @@ public class CartTests
     }
 
     [Fact]
+    public async Task CheckoutThatFailsForOneShopSaysSoAndKeepsItsLinesAndStoresTheOthersWithTheirTotals()
+    {
+        var browser = new Browser();
+        foreach (int item in new[] { 7, 7, 6, 12 })
+            await browser.Get("/Order/ShoppingCart.aspx?addItem=" + item);
+        Site.Sql("CREATE TRIGGER SnackClosed BEFORE INSERT ON Orders WHEN NEW.ShopId = 6 BEGIN SELECT RAISE(ABORT, 'closed'); END");
+        try
+        {
+            await browser.Click(Cart + "Caculate");
+            Assert.Contains("alert('写入失败')", browser.Html);
+            Assert.Contains("煎饼果子 5元 － ＋ 5元 总计：￥5.00", browser.Text);
+            Assert.DoesNotContain("方便面", browser.Text);
+            Assert.Equal("2|9.5|", Site.Sql("SELECT ShopId, Total, Phone FROM Orders ORDER BY OrderId DESC LIMIT 1"));
+
+            await browser.Get("/Order/ShoppingCart.aspx?addItem=1");
+            await browser.Get("/Order/ShoppingCart.aspx?addItem=4");
+            await browser.Get("/Shop.aspx?id=1");
+            await browser.Click("ctl00$Main$ShoppingCart1$Caculate");
+            Assert.Contains("alert('写入失败')", browser.Html);
+            Assert.Equal("1|13.5|", Site.Sql("SELECT ShopId, Total, Phone FROM Orders ORDER BY OrderId DESC LIMIT 1"));
+        }
+        finally
+        {
+            Site.Sql("DROP TRIGGER SnackClosed");
+        }
+        await browser.Get("/Order/ShoppingCart.aspx");
+        Assert.Contains("煎饼果子 5元 － ＋ 5元 总计：￥5.00", browser.Text);
+        Assert.DoesNotContain("宫保鸡丁", browser.Text);
+    }
+
+    [Fact]
     public async Task CompletingAShopsCartAsksToSignInAndBindAPhoneThenStoresTheOrder()
     {
         int[] before = await OrderCounts("1", "1");

@@ -16,8 +16,14 @@ public sealed class Site : IDisposable
     static readonly string runDir = Path.Combine(Path.GetTempPath(), "norrito-tests");
     readonly Process process;
 
-    /// <summary>Runs SQL on the started site's database.</summary>
-    public static void Sql(string sql) => Process.Start("sqlite3", new[] { Path.Combine(runDir, "site/App_Data/NorriTo.db"), sql }).WaitForExit();
+    /// <summary>Runs SQL on the started site's database and gives back what it prints.</summary>
+    public static string Sql(string sql)
+    {
+        var sqlite = Process.Start(new ProcessStartInfo("sqlite3", new[] { Path.Combine(runDir, "site/App_Data/NorriTo.db"), sql }) { RedirectStandardOutput = true });
+        string output = sqlite.StandardOutput.ReadToEnd();
+        sqlite.WaitForExit();
+        return output.Trim();
+    }
 
     public Site()
     {

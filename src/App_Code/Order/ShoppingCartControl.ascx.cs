@@ -132,7 +132,7 @@ namespace NorriTo.Web
                 {
                     try
                     {
-                        order = new OrderInfo(Profile.UserId, item.ShopId, DateTime.Now, Profile.UserName, 1, "无指定地点", decimal.Parse("1.1"), 110, 1, "544755", new List<LineItemInfo>());
+                        order = new OrderInfo(Profile.UserId, item.ShopId, DateTime.Now, Profile.UserName, 1, "无指定地点", 0, 110, 1, Profile.AccountInfo.Phone, new List<LineItemInfo>());
                         orders.Add(order);
                         shopIds.Add(item.ShopId);
                     }
@@ -146,19 +146,28 @@ namespace NorriTo.Web
                 lineItem = new LineItemInfo(order.Items.Count + 1, item.ItemId, item.Name, item.Quantity, item.UnitCost);
 
                 order.Items.Add(lineItem);
+                order.Total += item.Quantity * item.UnitCost;
             }
 
+            bool failed = false;
             foreach (OrderInfo tt in orders)
             {
                 if (orderBll.Insert(tt) == 0)
                 {
-                    Response.Write("<script>alert('写入失败');</script>");
+                    ScriptManager.RegisterStartupScript(Page, GetType(), "写入失败", "alert('写入失败');", true);
+                    failed = true;
+                }
+                else
+                {
+                    foreach (LineItemInfo line in tt.Items)
+                        Profile.ShoppingCart.Remove(line.ItemId);
                 }
             }
 
-            Profile.ShoppingCart.Clear();
             Profile.Save();
-            Response.Redirect(Request.Url.ToString());
+            if (!failed)
+                Response.Redirect(Request.Url.ToString());
+            BindCart();
         }
         private OrderInfo GetOrderInfo(List<OrderInfo> list,int shopId)
         {

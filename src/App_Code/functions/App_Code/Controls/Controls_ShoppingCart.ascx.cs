@@ -202,7 +202,7 @@ public class Controls_ShoppingCart : System.Web.UI.UserControl
                 try
                 {
                     orderInfo = new NorriTo.Model.OrderInfo(Profile.UserId,
-                       cartItem.ShopId, DateTime.Now, Profile.UserName, 1, "无指定地点", decimal.Parse("1.1"), 110, 1, Profile.AccountInfo.Phone, new List<LineItemInfo>());
+                       cartItem.ShopId, DateTime.Now, Profile.UserName, 1, "无指定地点", 0, 110, 1, Profile.AccountInfo.Phone, new List<LineItemInfo>());
                     orderInfoList.Add(orderInfo);
                     shopIdList.Add(cartItem.ShopId);
                 }
@@ -222,19 +222,31 @@ public class Controls_ShoppingCart : System.Web.UI.UserControl
                 cartItem.UnitCost);
 
             orderInfo.Items.Add(lineItemInfo);
+            orderInfo.Total += cartItem.Quantity * cartItem.UnitCost;
         }
 
+        bool failed = false;
         foreach (NorriTo.Model.OrderInfo orderModel in orderInfoList)
         {
             if (orderBLL.Insert(orderModel) == 0)
             {
                 Response.Write("<script>alert('写入失败');</script>");
+                failed = true;
+            }
+            else
+            {
+                foreach (LineItemInfo lineItem in orderModel.Items)
+                {
+                    Profile.ShoppingCart.Remove(lineItem.ItemId);
+                }
             }
         }
 
-        Profile.ShoppingCart.Clear();
         Profile.Save();
-        Response.Redirect(Request.Url.ToString());
+        if (!failed)
+        {
+            Response.Redirect(Request.Url.ToString());
+        }
     }
 
     private OrderInfo GetOrderInfo(List<OrderInfo> list,int shopId)
