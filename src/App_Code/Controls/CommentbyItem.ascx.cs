@@ -86,22 +86,22 @@ public class Controls_CommentbyItem : System.Web.UI.UserControl
     {
         if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)
         {
-            Image celder = (Image)(e.Item.FindControl("ImageUserIcon"));
-            Label celder_name = (Label)(e.Item.FindControl("LabelCommentItemName"));
-            NorriTo.Model.CommentInfo infoo = (NorriTo.Model.CommentInfo)(e.Item.DataItem);
-            if (infoo != null)
+            Image imageUserIcon = (Image)(e.Item.FindControl("ImageUserIcon"));
+            Label labelUserName = (Label)(e.Item.FindControl("LabelCommentItemName"));
+            NorriTo.Model.CommentInfo commentInfo = (NorriTo.Model.CommentInfo)(e.Item.DataItem);
+            if (commentInfo != null)
             {
-                NorriTo.Model.AccountInfo account = profileHelp.GetAccountInfo(infoo.Username);
+                NorriTo.Model.AccountInfo account = profileHelp.GetAccountInfo(commentInfo.Username);
                 if (account != null)
                 {
-                    celder.ImageUrl = account.Image;
+                    imageUserIcon.ImageUrl = account.Image;
                     if (!string.IsNullOrEmpty(account.Name.Trim()))
                     {
-                        celder_name.Text = account.Name.Trim();
+                        labelUserName.Text = account.Name.Trim();
                     }
                     else
                     {
-                        celder_name.Text = infoo.Username.Trim();
+                        labelUserName.Text = commentInfo.Username.Trim();
                     }
                 }
             }
@@ -111,32 +111,32 @@ public class Controls_CommentbyItem : System.Web.UI.UserControl
     {
         if (comment == null)
             comment = new NorriTo.BLL.Comment();
-        HiddenField hide = (HiddenField)(this.LoginViewComment.FindControl("Hidden_Comment_Score"));
-        HiddenField hide2 = (HiddenField)(this.LoginViewComment.FindControl("Hidden_Comment_Time"));
+        HiddenField hiddenScore = (HiddenField)(this.LoginViewComment.FindControl("Hidden_Comment_Score"));
+        HiddenField hiddenShipTime = (HiddenField)(this.LoginViewComment.FindControl("Hidden_Comment_Time"));
         TextBox textbox = (TextBox)(this.LoginViewComment.FindControl("TextBox_Comment"));
-        int hideId = -1;
-        int hid = 5;
-        int hid2 = 5;
+        int itemId = -1;
+        int score = 5;
+        int shipTime = 5;
         string content = "";
         try
         {
 
-            hideId = int.Parse(this.HiddenItemId.Value);
-            hid = int.Parse(hide.Value.ToString());
-            if (hid < 0 || hid > 5)
+            itemId = int.Parse(this.HiddenItemId.Value);
+            score = int.Parse(hiddenScore.Value);
+            if (score < 0 || score > 5)
                 return;
-            int[] shipTime = new int[] { 0, 75, 50, 30, 15, 5 };
-            hid2 = shipTime[int.Parse(hide2.Value.ToString())];
+            int[] shipTimes = new int[] { 0, 75, 50, 30, 15, 5 };
+            shipTime = shipTimes[int.Parse(hiddenShipTime.Value)];
             content = NorriTo.Web.WebUtility.InputText(textbox.Text, 200);
         }
         catch
         {
             return;
         }
-        NorriTo.Model.CommentInfo comd = new NorriTo.Model.CommentInfo(-1,
-            hideId, Profile.UserName.ToString(), hid, content, System.DateTime.Now, true,
-            hid2, commentType, 0, 0);
-        comment.InsertComment(comd);
+        NorriTo.Model.CommentInfo newComment = new NorriTo.Model.CommentInfo(-1,
+            itemId, Profile.UserName, score, content, System.DateTime.Now, true,
+            shipTime, commentType, 0, 0);
+        comment.InsertComment(newComment);
         Response.Redirect(Request.Url.ToString());
     }
     protected void PreviewButton_Click(object sender, EventArgs e)

@@ -80,11 +80,11 @@ public class Controls_ItemList : System.Web.UI.UserControl
         {
             IList<ItemInfo> all_items = item.GetItemsByShop(shopId);
             List<ItemInfo> items = new List<ItemInfo>();
-            foreach (ItemInfo item_item in all_items)
+            foreach (ItemInfo itemInfo in all_items)
             {
-                if (item_item.Status == true)
+                if (itemInfo.Status == true)
                 {
-                    items.Add(item_item);
+                    items.Add(itemInfo);
                 }
             }
             // 设置热销菜单

@@ -49,14 +49,14 @@ public class Controls_ShopDetail : System.Web.UI.UserControl
         set { this.shopImgUrl = value; }
     }
     //URL转换成相对地址
-    private string urlconvertor(string imagesurl1)
+    private string urlconvertor(string imageUrl)
     {
-        if (imagesurl1 != null)
+        if (imageUrl != null)
         {
-            string path = Server.MapPath(HttpContext.Current.Request.ApplicationPath.ToString());
-            string tt = imagesurl1.Replace(path, "");
-            tt = tt.Replace("\\", "/");
-            return tt.Replace("~/", "");
+            string path = Server.MapPath(HttpContext.Current.Request.ApplicationPath);
+            string url = imageUrl.Replace(path, "");
+            url = url.Replace("\\", "/");
+            return url.Replace("~/", "");
         }
         return null;
     }

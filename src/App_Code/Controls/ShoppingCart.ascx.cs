@@ -19,7 +19,7 @@ public class Controls_ShoppingCart : System.Web.UI.UserControl
     protected global::System.Web.UI.WebControls.Label LabelShopName;
     protected global::System.Web.UI.WebControls.Image Image1;
     protected global::System.Web.UI.WebControls.Repeater RepItemList;
-    protected global::System.Web.UI.WebControls.Label xxzcdsvgafads;
+    protected global::System.Web.UI.WebControls.Label LabelPhoneTitle;
     protected global::System.Web.UI.WebControls.Label LabelPhoneNumber;
     protected global::System.Web.UI.WebControls.Label LabelFruitMessage;
 
@@ -80,7 +80,7 @@ public class Controls_ShoppingCart : System.Web.UI.UserControl
         if (shopInfo.ShopId == 15 || shopInfo.ShopId ==16)
         {
             LabelFruitMessage.Text = "少年，水果我们会帮你送过来的，到了会联系你。";
-            xxzcdsvgafads.Text = "   ";
+            LabelPhoneTitle.Text = "   ";
         }
         else
         {

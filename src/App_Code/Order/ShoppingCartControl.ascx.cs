@@ -98,7 +98,7 @@ namespace NorriTo.Web
         {
             int itemId = int.Parse(e.CommandArgument.ToString());
 
-            switch (e.CommandName.ToString())
+            switch (e.CommandName)
             {
                 case "Del":
                     Profile.ShoppingCart.Remove(itemId);
@@ -150,16 +150,16 @@ namespace NorriTo.Web
             }
 
             bool failed = false;
-            foreach (OrderInfo tt in orders)
+            foreach (OrderInfo orderModel in orders)
             {
-                if (orderBll.Insert(tt) == 0)
+                if (orderBll.Insert(orderModel) == 0)
                 {
                     ScriptManager.RegisterStartupScript(Page, GetType(), "写入失败", "alert('写入失败');", true);
                     failed = true;
                 }
                 else
                 {
-                    foreach (LineItemInfo line in tt.Items)
+                    foreach (LineItemInfo line in orderModel.Items)
                         Profile.ShoppingCart.Remove(line.ItemId);
                 }
             }
@@ -171,10 +171,10 @@ namespace NorriTo.Web
         }
         private OrderInfo GetOrderInfo(List<OrderInfo> list,int shopId)
         {
-            foreach(OrderInfo l in list)
+            foreach(OrderInfo orderModel in list)
             {
-                if(l.ShopId == shopId)
-                    return l;
+                if(orderModel.ShopId == shopId)
+                    return orderModel;
             }
 
             return null;
