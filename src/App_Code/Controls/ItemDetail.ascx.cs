@@ -98,8 +98,7 @@ public partial class Controls_ItemDetail : System.Web.UI.UserControl
 
     protected void Button_Add_To_Favorite_Click(object sender, EventArgs e)
     {
-        bool flag = Profile.FavoriteList.Add(Item.Id);
-        if (!flag)
+        if (!Profile.FavoriteList.Add(Item.Id))
         {
             Profile.FavoriteList.Remove(Item.Id);
         }

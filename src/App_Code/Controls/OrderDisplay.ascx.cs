@@ -64,9 +64,9 @@ namespace NorriTo
 
                 if (isFirst)
                 {
-                    NorriTo.Model.ItemInfo idInfo = item.GetItem(line.ItemId);
+                    NorriTo.Model.ItemInfo itemInfo = item.GetItem(line.ItemId);
 
-                    NorriTo.Model.ShopInfo shopInfo = shop.GetShop(idInfo.ShopId);
+                    NorriTo.Model.ShopInfo shopInfo = shop.GetShop(itemInfo.ShopId);
 
                     //设置跳转到店铺超级链接
                     ShopLink.Text = shopInfo.Name;
@@ -78,7 +78,7 @@ namespace NorriTo
                     Phone.Text = string.Format("电话：{0}", order.Phone);
                     isFirst = false;
                 }
-                totalPrice.Text = (line.UnitPrice * (decimal)line.Quantity).ToString();
+                totalPrice.Text = (line.UnitPrice * line.Quantity).ToString();
             }
         }
     }

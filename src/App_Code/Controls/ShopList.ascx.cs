@@ -82,7 +82,7 @@ public partial class Controls_ShopList : UserControl
             Panel panel = e.Item.FindControl("Label_Shop_Star") as Panel;
             ShopInfo shopInfo = (ShopInfo)e.Item.DataItem;
             itemScore = comment.GetAvgScore(shopInfo.ShopId,"shop");
-            float width = ((float)itemScore/5.0f)*115.0f;
+            float width = (itemScore/5.0f)*115.0f;
             panel.Width = Unit.Parse(width.ToString("0"));
             label.Text = string.Format("{0}星",itemScore.ToString("0.#"));
         }

@@ -58,8 +58,8 @@ public class Controls_ShopsDisplay : System.Web.UI.UserControl
 
             NorriTo.Model.ShopInfo shopInfo = (NorriTo.Model.ShopInfo)e.Item.DataItem;
             itemScore = comment.GetAvgScore(shopInfo.ShopId, "shop");
-            float i = (itemScore / 5)*115;
-            panelShopScore.Width = System.Web.UI.WebControls.Unit.Parse(i.ToString("0"));
+            float width = (itemScore / 5)*115;
+            panelShopScore.Width = System.Web.UI.WebControls.Unit.Parse(width.ToString("0"));
             LabelShopScore.Text = string.Format("{0}星",itemScore.ToString("0.#"));
 
         }
@@ -92,7 +92,7 @@ public class Controls_ShopsDisplay : System.Web.UI.UserControl
             str = "Hotel";
         }
 
-        str = str = str + ".aspx?id=" + shopId.ToString();
+        str = str + ".aspx?id=" + shopId.ToString();
 
         return str;
     }

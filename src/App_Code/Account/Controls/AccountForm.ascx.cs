@@ -74,7 +74,7 @@ namespace NorriTo.Web
                 }
                 string email = NorriTo.Web.WebUtility.InputText(this.TextBox_Email.Text, 50);
                 string name = NorriTo.Web.WebUtility.InputText(this.TextBox_Name.Text, 50);
-                bool sex = this.RadioButton_Sex_Male.Checked ? true : false;
+                bool sex = this.RadioButton_Sex_Male.Checked;
                 int addressId = int.Parse(NorriTo.Web.WebUtility.InputText(this.DropList_School.SelectedValue, 5));
                 string address = NorriTo.Web.WebUtility.InputText(this.TextBox_Addr_Detail.Text, 100);
                 string phone = NorriTo.Web.WebUtility.InputText(this.TextBox_Phone.Text, 20);
@@ -89,8 +89,7 @@ namespace NorriTo.Web
                     //已经上传文件
                     string uploadlocalpath = ConfigurationManager.AppSettings["UserImgUrl"].ToString();
                     string exceptionMsg = "";
-                    bool flag = NorriTo.Web.WebUtility.UploadFile(ref this.FileUploadUserIcon, uploadlocalpath, ref image, ref exceptionMsg);
-                    if (!flag)
+                    if (!NorriTo.Web.WebUtility.UploadFile(ref this.FileUploadUserIcon, uploadlocalpath, ref image, ref exceptionMsg))
                     {
                         throw new Exception(exceptionMsg);
                     }
@@ -144,8 +143,8 @@ namespace NorriTo.Web
         {
             if (address == null)
                 address = new NorriTo.BLL.Address();
-            int Areaid = int.Parse(this.DropList_Area.SelectedValue);
-            this.DropList_School.DataSource = address.GetSchools(Areaid);
+            int areaId = int.Parse(this.DropList_Area.SelectedValue);
+            this.DropList_School.DataSource = address.GetSchools(areaId);
             this.DropList_School.DataTextField = "Name";
             this.DropList_School.DataValueField = "AddressId";
             this.DropList_School.DataBind();
@@ -184,8 +183,8 @@ namespace NorriTo.Web
             NorriTo.Model.AddressInfo userSchool = address.GetAddress(schoolId);
             if (userSchool != null)
                 this.DropList_Area.SelectedValue = userSchool.AreaId.ToString();
-            int Areaid = int.Parse(this.DropList_Area.SelectedValue);
-            this.DropList_School.DataSource = address.GetSchools(Areaid);
+            int areaId = int.Parse(this.DropList_Area.SelectedValue);
+            this.DropList_School.DataSource = address.GetSchools(areaId);
             this.DropList_School.DataTextField = "Name";
             this.DropList_School.DataValueField = "AddressId";
             this.DropList_School.DataBind();
