@@ -40,6 +40,7 @@ public sealed class Site : IDisposable
             {
                 var response = client.GetAsync(Address + "/").Result;
                 if (response.IsSuccessStatusCode) return;
+                if (response.StatusCode == HttpStatusCode.BadGateway && DateTime.Now < deadline) continue; // nginx is up before Mono
                 string body = response.Content.ReadAsStringAsync().Result;
                 Dispose();
                 throw new InvalidOperationException("The home page failed: " + WebUtility.HtmlDecode(string.Join("\n",
